@@ -27,6 +27,7 @@ namespace Configgerator
 		public MainForm()
 		{
 			Text = "Configgerator";
+			Width = 420;
 			panel.Dock = DockStyle.Fill;
 			panel.FlowDirection = FlowDirection.TopDown;
 			Controls.Add(panel);
